@@ -45,7 +45,8 @@ public static class Game
 		{
 			MethodInfo method = script.GetType().GetMethod(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
 			if (method == null || method.GetParameters().Length != (arg == null ? 0 : 1)) continue;
-			method.Invoke(script, arg == null ? null : new object[] { int.Parse(arg) });
+			try { method.Invoke(script, arg == null ? null : new object[] { int.Parse(arg) }); }
+			catch (TargetInvocationException e) { Engine.log_exception(e.InnerException); }
 			Engine.run(1);
 			return "";
 		}

@@ -160,7 +160,7 @@ public static class Scenes
 		each(3, i => image("Image_progress_fill_" + i, select, "bar"));
 		each(3, i => text("Text_number_up_" + i, select));
 		image("image_icon_ball_button_buy_ball", select, "ball_0");
-		GameObject ball_shop = add("panel_buy_ball", select, active: false);
+		GameObject ball_shop = add("panel_buy_ball", select);
 		each(balls, i =>
 		{
 			GameObject b = add("ball_" + i, ball_shop);
@@ -203,10 +203,10 @@ public static class Scenes
 		void pairs(string name, int count) => each(count, i =>
 		{
 			GameObject pair = image(name + "_" + i, info, "cell");
-			GameObject pair_flags = add("flags", pair);
+			GameObject pair_flags = add("flags", pair, active: name == "obj_1_8");
 			image("flag_0", pair_flags, "flag");
 			image("flag_1", pair_flags, "flag");
-			GameObject score = add("score", pair);
+			GameObject score = add("score", pair, active: false);
 			text("score_0", score);
 			text("score_1", score);
 		});
@@ -254,10 +254,10 @@ public static class Scenes
 		box("ground", 0, -4, 30, 2).layer = LayerMask.NameToLayer("ground");
 		box("wall_left", -11.5f, 2, 1, 12);
 		box("wall_right", 11.5f, 2, 1, 12);
-		box("gate_left", -10.25f, -2, 1.5f, 2, "gate");
-		box("gate_right", 10.25f, -2, 1.5f, 2, "gate");
-		box("crossbar_left", -9.75f, -0.9f, 2.5f, 0.2f);
-		box("crossbar_right", 9.75f, -0.9f, 2.5f, 0.2f);
+		box("gate_left", -10.25f, -1.75f, 1.5f, 2.5f, "gate");
+		box("gate_right", 10.25f, -1.75f, 1.5f, 2.5f, "gate");
+		box("crossbar_left", -9.75f, -0.4f, 2.5f, 0.2f);
+		box("crossbar_right", 9.75f, -0.4f, 2.5f, 0.2f);
 		add("spawn_ball_start", null, 0, 1, ui: false);
 		add("spawn_ball_left", null, -2, 1, ui: false);
 		add("spawn_ball_right", null, 2, 1, ui: false);

@@ -16,7 +16,7 @@ public class AdmobAd
 	// Host side: a fresh ad state, as on a new start.
 	public static void clear() => instance = null;
 
-	public void LoadBannerAd(BannerAdType type, AdLayout layout) { banner_type = type; banner_layout = layout; }
+	public void LoadBannerAd(BannerAdType type, AdLayout layout) { banner_type = type; banner_layout = layout; banner_shown = true; }
 	public void LoadInterstitialAd(bool show_when_loaded) => interstitial_loaded = true;
 	public void ShowBannerAd() => banner_shown = true;
 	public void HideBannerAd() => banner_shown = false;

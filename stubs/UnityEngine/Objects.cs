@@ -18,6 +18,7 @@ namespace UnityEngine
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<object, object>();
 			GameObject clone = source.clone_tree(map);
+			clone.name = source.name + "(Clone)";
 			foreach (var pair in map)
 				if (pair.Value is Component c) c.remap(map);
 			clone.transform.position = position;

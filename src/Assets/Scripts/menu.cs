@@ -1565,7 +1565,8 @@ public class menu : MonoBehaviour
                             match_cup_class.cup_commatd_score_1_8[(i * 2) + 1]++;
                         }
 
-                        PlayerPrefs.SetInt("cup_commatd_score_1_8_" + i, match_cup_class.cup_commatd_score_1_8[i]);
+                        PlayerPrefs.SetInt("cup_commatd_score_1_8_" + (i * 2), match_cup_class.cup_commatd_score_1_8[i * 2]);
+                        PlayerPrefs.SetInt("cup_commatd_score_1_8_" + ((i * 2) + 1), match_cup_class.cup_commatd_score_1_8[(i * 2) + 1]);
                     }
 
                     if (match_cup_class.cup_commatd_score_1_8[i * 2] > match_cup_class.cup_commatd_score_1_8[(i * 2) + 1])
@@ -1643,7 +1644,8 @@ public class menu : MonoBehaviour
                             match_cup_class.cup_commatd_score_1_4[(i * 2) + 1]++;
                         }
 
-                        PlayerPrefs.SetInt("cup_commatd_score_1_4_" + i, match_cup_class.cup_commatd_score_1_4[i]);
+                        PlayerPrefs.SetInt("cup_commatd_score_1_4_" + (i * 2), match_cup_class.cup_commatd_score_1_4[i * 2]);
+                        PlayerPrefs.SetInt("cup_commatd_score_1_4_" + ((i * 2) + 1), match_cup_class.cup_commatd_score_1_4[(i * 2) + 1]);
                     }
 
                     if (match_cup_class.cup_commatd_score_1_4[i * 2] > match_cup_class.cup_commatd_score_1_4[(i * 2) + 1])
@@ -1725,7 +1727,8 @@ public class menu : MonoBehaviour
                                 match_cup_class.cup_commatd_score_1_2[(i * 2) + 1]++;
                             }
 
-                            PlayerPrefs.SetInt("cup_commatd_score_1_2_" + i, match_cup_class.cup_commatd_score_1_2[i]);
+                            PlayerPrefs.SetInt("cup_commatd_score_1_2_" + (i * 2), match_cup_class.cup_commatd_score_1_2[i * 2]);
+                            PlayerPrefs.SetInt("cup_commatd_score_1_2_" + ((i * 2) + 1), match_cup_class.cup_commatd_score_1_2[(i * 2) + 1]);
                         }
 
                         if (match_cup_class.cup_commatd_score_1_2[i * 2] > match_cup_class.cup_commatd_score_1_2[(i * 2) + 1])
@@ -1795,7 +1798,7 @@ public class menu : MonoBehaviour
                 //генерация результатов
                 for (int i = 0; i < match_cup_class.cup_commatd_final.Length; i++)
                 {
-                    if (match_cup_class.mode_cup_status_stage_status == 1)
+                    if (PlayerPrefs.GetInt("mode_cup_status_stage_status_3") == 0)
                     {
                         if (match_cup_class.cup_commatd_score_final[i] == 99)
                         {
