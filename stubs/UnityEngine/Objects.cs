@@ -11,7 +11,7 @@ namespace UnityEngine
 	public class Object
 	{
 		public string name;
-		internal bool destroyed;
+		internal bool destroyed, doomed;
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
