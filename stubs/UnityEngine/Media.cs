@@ -25,7 +25,6 @@ namespace UnityEngine
 		public string state = "Idle";
 
 		public void SetInteger(string name, int value) => integers[name] = value;
-		public int GetInteger(string name) => integers.TryGetValue(name, out int v) ? v : 0;
 		public void Play(string state_name) => state = state_name;
 	}
 
