@@ -1,6 +1,7 @@
 // The start's driver: a new start of the game (scene "menu" and one second of frames), then typed clicks, finger
 // presses on the on-screen buttons, waits, and the screen as text.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -41,6 +42,7 @@ public static class Game
 				else button.OnPointerExit(new PointerEventData());
 				return "";
 		}
+		if (Engine.find<Button>().Any(b => !b.enabled && Scenes.clicks.GetValueOrDefault(b) == cmd)) return "the button for " + cmd + " is off\n";
 		foreach (MonoBehaviour script in Engine.find<MonoBehaviour>())
 		{
 			MethodInfo method = script.GetType().GetMethod(p[0], BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);

@@ -12,6 +12,8 @@ public static class Scenes
 {
 	public static readonly string[] teams = Enum.GetNames(typeof(UI_element.CommandFlag));
 	public const int balls = 6;
+	// The scene file's click wiring of the buttons that a script turns off: button → the click it makes.
+	public static readonly Dictionary<Button, string> clicks = new();
 
 	public static void register()
 	{
@@ -127,7 +129,7 @@ public static class Scenes
 		image("button_return", top, "button_return");
 		image("button_buy_coin", top, "button_buy_coin");
 
-		GameObject pred = add("pred_menu", canvas);
+		GameObject pred = add("pred_menu", canvas, active: false);
 		GameObject buttons = add("panel_button", pred);
 		text("Text_game_comradely", buttons);
 		text("Text_game_cup", buttons);
@@ -191,7 +193,7 @@ public static class Scenes
 		each(8, i =>
 		{
 			GameObject c = add("cup_" + (i + 1), cups);
-			c.AddComponent<Button>();
+			clicks[c.AddComponent<Button>()] = "button_cup:" + (i + 2);
 			text("name", c, "Cup " + (i + 1));
 			add("frame", c);
 			image("icon", c, "cup_" + (i + 1));

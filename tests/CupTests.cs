@@ -36,6 +36,8 @@ public class CupTests : Play
 		Assert.Equal(new[] { "1000", "2000", "3000", "5000", "7000", "10000", "15000", "20000" },
 			Enumerable.Range(0, 8).Select(i => cups.GetChild(i).GetChild(3).GetChild(1).GetComponent<Text>().text));
 		Assert.Equal(new[] { true, false, false }, Enumerable.Range(0, 3).Select(i => cups.GetChild(i).GetComponent<Button>().enabled));
+		run("button_cup:4");
+		Assert.Equal((0, true), (PlayerPrefs.GetInt("cup_start"), shown("select_cup")));
 
 		run("button_cup:2");
 		Assert.Equal(1, teams().Count(t => t == 4));

@@ -195,6 +195,7 @@ public class MatchTests : Play
 
 		run("button_paused:2");
 		Assert.True(shown("start_match"));
+		Assert.False(shown("pred_menu"));
 		Assert.Equal("Elimination\nRound 2", text("Text_name_match"));
 		kick_off(true);
 		shoot(false);
