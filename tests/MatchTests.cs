@@ -16,8 +16,7 @@ public class MatchTests : Play
 	[Fact]
 	public void a_duel_counts_down_and_both_players_play_the_ball()
 	{
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		string opponent = sprite("start_match_flag_right");
 		run("start_match_button:0");
 		Assert.Equal("test", Engine.scene_name);
@@ -70,8 +69,7 @@ public class MatchTests : Play
 	[Fact]
 	public void a_goal_counts_for_the_side_whose_gate_it_is_not_and_puts_everyone_back()
 	{
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		kick_off(true);
 		shoot(true);
 		Assert.Equal("GOAL!", text("text_time_to_start"));
@@ -87,8 +85,7 @@ public class MatchTests : Play
 	[Fact]
 	public void a_user_who_does_not_move_for_ten_seconds_is_put_back_on_the_spot()
 	{
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		kick_off(true);
 		run("press:Right", "wait:0.5", "release:Right", "wait:9");
 		Assert.NotEqual(find("spawn_player_left").transform.position.x, me.transform.position.x, 1);
@@ -100,8 +97,7 @@ public class MatchTests : Play
 	public void a_won_duel_pays_its_difficulty_and_goals_and_adds_victories()
 	{
 		PlayerPrefs.SetInt("complexity_0", 1);
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		string opponent = sprite("start_match_flag_right");
 		kick_off(true);
 		Assert.False(AdmobAd.Instance().banner_shown);
@@ -125,8 +121,7 @@ public class MatchTests : Play
 	[Fact]
 	public void a_lost_duel_pays_only_goals_and_adds_no_victory()
 	{
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		kick_off(true);
 		shoot(false);
 		to_full_time();
@@ -140,8 +135,7 @@ public class MatchTests : Play
 	[Fact]
 	public void a_draw_at_full_time_goes_to_a_golden_goal()
 	{
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		kick_off(true);
 		run("wait:90.5");
 		Assert.Equal("Golden goal!", text("text_time_to_start"));
@@ -156,8 +150,7 @@ public class MatchTests : Play
 	[Fact]
 	public void pause_stops_time_and_the_match_restarts_or_returns_to_the_menu()
 	{
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		kick_off(false);
 		run("wait:2", "button_paused:0");
 		Assert.Equal(0, Time.timeScale);

@@ -209,8 +209,7 @@ public class MenuTests : Play
 	[Fact]
 	public void the_duel_difficulty_cycles_and_is_kept()
 	{
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		int stars() => Enumerable.Range(0, 3).Count(i => shown("image_complexity_" + i));
 		Assert.Equal(1, stars());
 		foreach (int expected in new[] { 2, 3, 1, 2 })
@@ -219,8 +218,7 @@ public class MenuTests : Play
 			Assert.Equal(expected, stars());
 		}
 		Assert.Equal(1, PlayerPrefs.GetInt("complexity_0"));
-		Game.start();
-		run("button_pred_menu:0", "button_Select_player:1");
+		start_duel();
 		Assert.Equal(2, stars());
 	}
 }

@@ -42,6 +42,13 @@ public abstract class Play
 	protected static Player_control computer => Engine.find<Player_control>().Last();
 	protected static Rigidbody2D ball => find("ball").GetComponent<Rigidbody2D>();
 
+	// A new start of the game, on to the duel's start screen.
+	protected static void start_duel()
+	{
+		Game.start();
+		run("button_pred_menu:0", "button_Select_player:1");
+	}
+
 	// From the start screen: the match, up to the kick-off.
 	protected static void kick_off(bool still_computer)
 	{
