@@ -96,7 +96,7 @@ public class CupTests : Play
 	{
 		start_cup();
 		play(false);
-		Assert.Equal("16-st Place!", text("Text_place"));
+		Assert.Equal("16-th Place!", text("Text_place"));
 		Assert.Equal("0", text("Text_reward_money_cup"));
 		run("button_end_cup");
 		Assert.Equal(0, PlayerPrefs.GetInt("pl_money"));
@@ -130,7 +130,7 @@ public class CupTests : Play
 		play(false);
 		Assert.Equal(Color.green, find("obj_3rd_place_0").GetComponent<Image>().color);
 		play(true);
-		Assert.Equal("3-st Place!", text("Text_place"));
+		Assert.Equal("3-rd Place!", text("Text_place"));
 		Assert.Equal("333", text("Text_reward_money_cup"));
 		Assert.DoesNotContain(99, new[] { 0, 1 }.Select(i => PlayerPrefs.GetInt("cup_commatd_score_final_" + i)));
 	}

@@ -42,6 +42,17 @@ public class MatchTests : Play
 		run("release:Right", "release:Kick", "wait:1", "press:Jump", "wait:0.2");
 		Assert.False(me.groundet);
 		Assert.True(me.transform.position.y > -1.9f);
+
+		// The opponent is never the player's own team, a team from the middle of the list included.
+		Game.start();
+		menu screen = Engine.find<menu>().First();
+		screen.select_flag(5);
+		for (int i = 0; i < 2000; i++)
+		{
+			screen.button_pred_menu(i % 2 * 2);
+			Engine.frame();
+			Assert.NotEqual(5, PlayerPrefs.GetInt("CommandRight"));
+		}
 	}
 
 	[Fact]

@@ -442,7 +442,7 @@ public class menu : MonoBehaviour
                         if (random_command == Select_player_class.id_player)
                         {
                             if (random_command < player_sprite.Head.Length - 1) random_command += 1;
-                            if (random_command > 0) random_command -= 1;
+                            else if (random_command > 0) random_command -= 1;
                         }
                     }
                 }
@@ -1886,7 +1886,7 @@ public class menu : MonoBehaviour
         match_cup_class.button_back.SetActive(true);
 
         top_panel.SetActive(true);
-        Text_place.text = number_place_PLAYER + "-st" + " " + "Place!";//3,2,1,
+        Text_place.text = number_place_PLAYER + ((number_place_PLAYER == 1) ? "-st" : (number_place_PLAYER == 2) ? "-nd" : (number_place_PLAYER == 3) ? "-rd" : "-th") + " " + "Place!";//3,2,1,
 
 
 
