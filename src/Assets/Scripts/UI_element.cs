@@ -1,12 +1,11 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;	
 
 public class UI_element : MonoBehaviour
 {
 	public static int[] goal_command = new int[2];
-	private System.Int32[] goal_command_temp = new System.Int32[2];
+	private int[] goal_command_temp = new int[2];
 	private float timer_resp;
 	private float  time_to_start;
 	private float time_match;
@@ -17,13 +16,13 @@ public class UI_element : MonoBehaviour
     public Sprite[] sprite_flag;
 
 	[HideInInspector]
-	public System.Single Input_Left;
+	public float Input_Left;
 	[HideInInspector]
-	public System.Single Input_Right;
+	public float Input_Right;
 	[HideInInspector]
-	public System.Single Input_Jump;
+	public float Input_Jump;
 	[HideInInspector]
-	public System.Single Input_Kick;
+	public float Input_Kick;
 
     private int no_ads;
     private bool finish;
