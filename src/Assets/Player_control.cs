@@ -67,7 +67,7 @@ public class Player_control : MonoBehaviour {
 			power_jump 	= 1000 + PlayerPrefs.GetFloat("jump");
 		}
 
-		rigid_ball 		= ball.GetComponent<Rigidbody2D>() as Rigidbody2D;	//Получаем компонет Rigidbody2D у мяча
+		rigid_ball 		= ball.GetComponent<Rigidbody2D>();	//Получаем компонет Rigidbody2D у мяча
 
 	}
 
@@ -154,14 +154,14 @@ public class Player_control : MonoBehaviour {
 				Character_anim.rotation =  Quaternion.Euler(0f, -180f, 0f);
 
 				if (groundet){my_anim.SetInteger ("move", -(int)player_move);}
-				else {my_anim.SetInteger ("move", (int)0);}
+				else {my_anim.SetInteger ("move", 0);}
 				
 			} else {
 
 				Character_anim.rotation = Quaternion.Euler(0f, 0f, 0f);
 
 				if (groundet){my_anim.SetInteger ("move", (int)player_move);}
-				else {my_anim.SetInteger ("move", (int)0);}
+				else {my_anim.SetInteger ("move", 0);}
 
 			}
 		

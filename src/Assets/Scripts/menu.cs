@@ -211,7 +211,7 @@ public class menu : MonoBehaviour
 
                 Select_player_class.Text_expirians.text = Select_player_class.player_victories + "/" + Select_player_class.victories_for_level[Select_player_class.player_level];
                 Select_player_class.Text_player_level.text = "" + Select_player_class.player_level;
-                Select_player_class.Image_progres_level_fill.fillAmount = (float)((float)(Select_player_class.player_victories) / (float)(Select_player_class.victories_for_level[Select_player_class.player_level]));
+                Select_player_class.Image_progres_level_fill.fillAmount = (float)Select_player_class.player_victories / Select_player_class.victories_for_level[Select_player_class.player_level];
             }
             else
             { Select_player_class.Text_expirians.text = "" + Select_player_class.player_victories; Select_player_class.Text_player_level.text = "10"; Select_player_class.Image_progres_level_fill.fillAmount = 1; }
